@@ -513,7 +513,7 @@ public class GameManager : MonoBehaviour
         }
     }
     /// <summary>
-    /// Does not turn Target or GlobaLife_ back on, which pause hid.
+    /// Does not turn GlobaLife_ back on, which pause hid; Target comes back except on level 10.
     /// </summary>
     public void ResumeBtnOnClickListener()
     {
@@ -532,6 +532,10 @@ public class GameManager : MonoBehaviour
         RunPower.SetActive(true);
         RunBtn.SetActive(true);
         MapMini.SetActive(true);
+        if (PlayerPrefs.GetInt("Level") != 10)
+        {
+            Target.SetActive(true);
+        }
     }
     
     

@@ -80,7 +80,7 @@ public class MainMenu : MonoBehaviour {
 	
 	public void SendFeedbackMail()
 	{
-		
+		Application.OpenURL("mailto:support@studio.example?subject=Feedback");
 	}
 	
 	public void PopUpButton()

@@ -41,6 +41,15 @@ public class ModeSelection : MonoBehaviour
         
     }
 
+    /// <summary>
+    /// snake must be "Snake_1" or "Snake_2", the names that the players' ActiveSnake reads.
+    /// </summary>
+    public void SnakeSelect(string snake)
+    {
+        PlayerPrefs.SetString("SelectedCArs", snake);
+        PlayerPrefs.Save();
+    }
+
     IEnumerator delay()
 	{
 		

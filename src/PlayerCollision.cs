@@ -21,7 +21,7 @@ public class PlayerCollision : MonoBehaviour {
 		if(cols.collider.tag=="Enemy")
 		{
 			GetComponent<Animation>().Stop();
-			GetComponentInParent<PlayerScript>().enabled=false;
+			GetComponentInParent<PlayerScript1>().enabled=false;
 
 
 			cols.collider.gameObject.GetComponent<Animation>().Stop();
@@ -84,7 +84,8 @@ public class PlayerCollision : MonoBehaviour {
 		MainCam.enabled = true;
 		SecondCam.enabled = false;
 
-		// Time.timeScale stays at 0.2 here; control returns without restoring normal speed.
-		GetComponentInParent<PlayerScript> ().enabled = true;
+		// Normal Game Speed
+		Time.timeScale = 1f;
+		GetComponentInParent<PlayerScript1> ().enabled = true;
 	}
 }

@@ -163,7 +163,7 @@ public class PlayerScript : MonoBehaviour
         {
             for (int i = 0; i < hitColliders.Length; i++)
             {
-                    float dis = Vector3.Distance(hitColliders[0].gameObject.transform.position, DistanceObject.transform.position);
+                    float dis = Vector3.Distance(hitColliders[i].gameObject.transform.position, DistanceObject.transform.position);
                     
                     CurrentAnimal = hitColliders[i].gameObject;
                     if (CurrentAnimal != null || CurrentAnimal.activeInHierarchy)

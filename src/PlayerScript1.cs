@@ -144,6 +144,8 @@ public class PlayerScript1 : MonoBehaviour
                     Time.timeScale = 1;
                 }
             }
+            // Over water the snake is slowed again every frame.
+            RayCastWater_Colision();
 
             Vector3 untransFormVector = transform.TransformDirection(Vector3.forward);
             // Only the sign of y picks direction. Pure sideways input moves forward at the x

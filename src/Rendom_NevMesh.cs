@@ -58,7 +58,7 @@ public class Rendom_NevMesh : MonoBehaviour
 
             for (int i = 0; i <hitColliders.Length;i++)
             {
-                    float dis = Vector3.Distance(hitColliders[0].gameObject.transform.position, gameObject.transform.position);
+                    float dis = Vector3.Distance(hitColliders[i].gameObject.transform.position, gameObject.transform.position);
                     if (dis< 18)
                     {
                     Debug.Log("dis---under--18");

@@ -25,7 +25,6 @@ public class SnakeCollision : MonoBehaviour {
 	
 	void OnCollisionExit(Collision cols)
 	{
-		// isColliding is cleared only here. A ray miss leaves it unchanged.
 		isColliding = false;
 		}
 	void CheckRay()
@@ -54,10 +53,14 @@ public class SnakeCollision : MonoBehaviour {
 						}
 					else
 					{
-						
-						
+						isColliding = false;
 						}
 					}
+				else
+				{
+					// A miss clears it too, so an attack with no prey ahead arms nothing.
+					isColliding = false;
+				}
 		
 		Debug.DrawRay(transform.position, transform.TransformDirection (Vector3.forward)  * 4, Color.red);
 		

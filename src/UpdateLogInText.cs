@@ -66,9 +66,11 @@ public class UpdateLogInText : MonoBehaviour {
 	}
 	public void HideLogger()
 	{
+		textBox.enabled = false;
 	}
 	public void ShowLogger()
 	{
+		textBox.enabled = true;
 	}
 	public void LogSomehtig(string log)
 	{

@@ -16,8 +16,7 @@ public class controler : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		transform.Rotate(new Vector3(0,Input.GetAxis("Horizontal")*RotationSpeed*Time.deltaTime,0));
-				// SimpleMove ignores the velocity's Y and applies gravity itself, so there is no
-				// horizontal motion.
-				cc.SimpleMove(Physics.gravity);
+				// SimpleMove applies gravity itself; the vertical axis moves forward or back.
+				cc.SimpleMove(transform.forward*Input.GetAxis("Vertical")*MoveSpeed);
 	}
 }

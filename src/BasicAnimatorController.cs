@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Has no behaviour; Start and Update are both empty.
 /// </summary>
-public class SnakeBasicAnimator : MonoBehaviour {
+public class BasicAnimatorController : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {

@@ -1,0 +1,6 @@
+// placeholder
+public static partial class Scenes
+{
+	static void Wild() { }
+	public static void PlayWildLevel() { }
+}

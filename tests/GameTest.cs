@@ -1,0 +1,15 @@
+using UnityEngine;
+using Xunit;
+
+// PlayerPrefs, Time and the loaded scene are process-wide: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts the game afresh: no scene, no saved preferences, normal time.</summary>
+public abstract class GameTest
+{
+	protected GameTest()
+	{
+		Engine.Reset();
+		Scenes.Register();
+	}
+}
