@@ -107,6 +107,7 @@ public static partial class Scenes
 		end.Loading = Obj("Loading", null, false);
 		end.Curency_Text = Txt("CoinsText");
 		end.Given_Currency = 100;
-		Obj("LevelComplete").AddComponent<LevelComplete>();
+		// LevelComplete, an earlier copy of the wild unlock above without its loss, mode and cap
+		// rules, is not added: the scene runs the fullest of the two.
 	}
 }
