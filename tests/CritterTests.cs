@@ -39,7 +39,6 @@ public class CritterTests : GameTest
 		Engine.Frame();
 	}
 
-	static bool Shown(string name) => Scenes.Get(name).activeSelf;
 	static string Text(string name) => Scenes.Get<Text>(name).text;
 
 	[Fact]

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 // PlayerPrefs, Time and the loaded scene are process-wide: tests run one at a time.
@@ -12,4 +13,7 @@ public abstract class GameTest
 		Engine.Reset();
 		Scenes.Register();
 	}
+
+	protected static string Scene => SceneManager.GetActiveScene().name;
+	protected static bool Shown(string name) => Scenes.Get(name).activeSelf;
 }

@@ -13,8 +13,6 @@ public class MenuTests : GameTest
 		Engine.Frame();
 	}
 
-	static string Active => SceneManager.GetActiveScene().name;
-	static bool Shown(string name) => Scenes.Get(name).activeSelf;
 	static AudioSource CameraSound => Camera.main.GetComponent<AudioSource>();
 
 	[Theory]
@@ -31,7 +29,7 @@ public class MenuTests : GameTest
 		Assert.True(Shown("Loading"));
 		Assert.Equal(adReady ? new[] { "video" } : new string[0], Advertisement.shown);
 		Engine.Frame();
-		Assert.Equal("CarChooseScene 1", Active);
+		Assert.Equal("CarChooseScene 1", Scene);
 	}
 
 	[Fact]
@@ -91,11 +89,11 @@ public class MenuTests : GameTest
 		Assert.Contains(modes.Click_Sound, modes.GetComponent<AudioSource>().played);
 		Assert.True(Shown("Loading_image"));
 		Engine.Run(0.4f, 0.05f);
-		Assert.Equal("CarChooseScene 1", Active);
+		Assert.Equal("CarChooseScene 1", Scene);
 		Assert.Empty(Advertisement.shown);
 		Engine.Run(0.2f, 0.05f);
 		Assert.Equal(new[] { "video" }, Advertisement.shown);
-		Assert.Equal(scene, Active);
+		Assert.Equal(scene, Scene);
 		if (scene == "CarChooseScene 1") Assert.True(Shown("Loading_image"));
 	}
 
@@ -178,7 +176,7 @@ public class MenuTests : GameTest
 		dynamic select = Scenes.Get("MissionSelection").GetComponent<MonoBehaviour>();
 		select.myBtnUpFunctions(2);
 		Engine.Frame();
-		Assert.Equal(scene, Active);
+		Assert.Equal(scene, Scene);
 		Assert.False(PlayerPrefs.HasKey(key));
 		Assert.False(Shown("Loading"));
 
@@ -186,7 +184,7 @@ public class MenuTests : GameTest
 		Assert.True(Shown("Loading"));
 		Engine.Frame();
 		Assert.Equal(1, PlayerPrefs.GetInt(key));
-		Assert.Equal(level, Active);
+		Assert.Equal(level, Scene);
 	}
 
 	[Theory]
@@ -201,7 +199,7 @@ public class MenuTests : GameTest
 		select.BackButton_OnClickListener();
 		Assert.True(Shown("Loading"));
 		Engine.Frame();
-		Assert.Equal("Home", Active);
+		Assert.Equal("Home", Scene);
 	}
 
 	static void Result(string mode, string end, int level, int unlocked)
@@ -294,6 +292,6 @@ public class MenuTests : GameTest
 		Assert.Contains(end.clickSound, sound.played);
 		Assert.True(Shown("Loading"));
 		Engine.Frame();
-		Assert.Equal(scene, Active);
+		Assert.Equal(scene, Scene);
 	}
 }

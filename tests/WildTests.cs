@@ -28,7 +28,6 @@ public class WildTests : GameTest
 		return gm.Player_.GetComponent<PlayerScript>();
 	}
 
-	static string Scene => SceneManager.GetActiveScene().name;
 
 	[Fact]
 	public void Job11_Start_TutorialThenObjectiveAfterItsDelay_OkBringsTheSnakeAndHud()

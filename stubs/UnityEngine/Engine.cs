@@ -43,11 +43,11 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			foreach (var mb in Live().Where(m => !m.started).ToList())
 			{
-				if (!mb.isActiveAndEnabled || mb.started) continue;
+				if (!mb.isActiveAndEnabled) continue;
 				mb.started = true;
 				Call(mb, "Start");
 			}
-			foreach (var mb in Live().Where(m => m.started).ToList()) if (mb.isActiveAndEnabled) Call(mb, "Update");
+			Send("Update");
 			foreach (var agent in components.OfType<AI.NavMeshAgent>().ToList()) agent.Step();
 			foreach (var c in coroutines.ToList())
 			{
@@ -61,7 +61,7 @@ namespace UnityEngine
 				inv.next += Math.Max(inv.rate, Time.deltaTime);
 				Call(inv.owner, inv.method);
 			}
-			foreach (var mb in Live().Where(m => m.started).ToList()) if (mb.isActiveAndEnabled) Call(mb, "LateUpdate");
+			Send("LateUpdate");
 			Physics.Contacts();
 			foreach (var d in destroys.Where(d => d.due <= Time.time).ToList())
 			{
@@ -92,6 +92,11 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Live() => components.OfType<MonoBehaviour>().Where(m => !m.destroyed);
 
+		static void Send(string message)
+		{
+			foreach (var mb in Live().Where(m => m.started).ToList()) if (mb.isActiveAndEnabled) Call(mb, message);
+		}
+
 		internal static void Activate(Component c)
 		{
 			if (!(c is MonoBehaviour mb) || c.destroyed) return;
@@ -107,7 +112,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a message method, public or not, declared on the script or a base class.</summary>
-		internal static object Call(MonoBehaviour mb, string name, params object[] args)
+		internal static void Call(MonoBehaviour mb, string name, params object[] args)
 		{
 			var key = (mb.GetType(), name + "/" + args.Length);
 			if (!methods.TryGetValue(key, out var m))
@@ -117,12 +122,11 @@ namespace UnityEngine
 						.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
 				methods[key] = m;
 			}
-			if (m == null) return null;
+			if (m == null) return;
 			object result;
 			try { result = m.Invoke(mb, args); }
 			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
 			if (result is IEnumerator routine) mb.StartCoroutine(routine);
-			return result;
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
