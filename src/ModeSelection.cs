@@ -15,6 +15,11 @@ public class ModeSelection : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        // With no snake chosen yet, Snake_1 is, so that a level starts without a tap on a snake.
+        if (!PlayerPrefs.HasKey("SelectedCArs"))
+        {
+            SnakeSelect("Snake_1");
+        }
 
         
     }

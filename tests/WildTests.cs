@@ -91,6 +91,19 @@ public class WildTests : GameTest
 	}
 
 	[Fact]
+	public void Job5_WithNoSnakeTapped_TheLevelPlaysSnake_1()
+	{
+		Scenes.Load("CarChooseScene 1");
+		Engine.Frame();
+		Scenes.Get<ModeSelection>("ModeSelection").ModeSelect("wild");
+		Engine.Run(0.6f, 0.05f);
+		Assert.Equal("Levels_Wild", Scene);
+		var ps = Play(snake: null);
+		Assert.True(ps.Snake1.activeSelf);
+		Assert.False(ps.Snake2.activeSelf);
+	}
+
+	[Fact]
 	public void Job12_JoystickMovesAndTurnsTheSnake_SprintDrainsThePowerBar()
 	{
 		var ps = Play();
