@@ -60,16 +60,19 @@ public class WayPath : MonoBehaviour
 	{
 		// A node counts as reached within 2 units, and the target then moves to the next node.
 		if ((transform.position - path.nodes [currentNodeIndex].transform.position).magnitude < 2) {
+			// An open path ends at its last node: following stops there.
+			if (!path.isCircular && (path.nodes.Length - 1) == currentNodeIndex) {
+				follow = false;
+				return;
+			}
 			currentNodeIndex++;
-			objectToMoveTowards = path.nodes [currentNodeIndex];
-		}
-		// On circular paths, reaching the last index wraps straight to node 0, so the last node
-		// itself is never walked to.
-		if (path.isCircular && (path.nodes.Length - 1) == currentNodeIndex) {
-			currentNodeIndex = 0;
-			objectToMoveTowards = path.nodes [currentNodeIndex];
-			currentNodeTrasform = path.nodes [currentNodeIndex];
+			// On circular paths, once the last node is reached, the walk starts again at node 0.
+			if (path.isCircular && path.nodes.Length == currentNodeIndex) {
+				currentNodeIndex = 0;
+				currentNodeTrasform = path.nodes [currentNodeIndex];
 
+			}
+			objectToMoveTowards = path.nodes [currentNodeIndex];
 		}
 	}
 

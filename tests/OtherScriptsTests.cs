@@ -23,7 +23,7 @@ public class OtherScriptsTests : GameTest
 	}
 
 	[Fact]
-	public void Job24_WayPath_WalksTheNodesInOrder_ACircularPathStartsAgain_SetNewPathFromANamedNode()
+	public void Job24_WayPath_WalksTheNodesInOrder_AnOpenPathEndsAtItsLast_ACircularPathStartsAgain_SetNewPathFromANamedNode()
 	{
 		var corners = new[] { new Vector3(0, 0, 10), new Vector3(10, 0, 10), new Vector3(10, 0, 0), new Vector3(0, 0, 0) };
 		var line = Path("Line", false, corners);
@@ -48,15 +48,14 @@ public class OtherScriptsTests : GameTest
 			Engine.Frame(0.05f);
 			if (!lineTargets.EndsWith(onLine.objectToMoveTowards.name)) lineTargets += onLine.objectToMoveTowards.name;
 			if (!ringTargets.EndsWith(onRing.objectToMoveTowards.name)) ringTargets += onRing.objectToMoveTowards.name;
-			if (onLine.objectToMoveTowards.name == "Line3" && onLine.enabled)
-			{
-				Assert.True(Vector3.Distance(onLine.transform.position, corners[2]) < 2);
-				onLine.enabled = false;
-			}
 		}
 		Assert.Equal("Line0Line1Line2Line3", lineTargets);
+		Vector3 end = onLine.transform.position;
+		Assert.True(Vector3.Distance(end, corners[3]) < 2);
+		Engine.Run(0.5f, 0.05f);
+		Assert.Equal(end, onLine.transform.position);
 		Assert.Equal("run", onLine.GetComponent<Animation>().playing);
-		Assert.StartsWith("Ring0Ring1Ring2Ring0Ring1", ringTargets);
+		Assert.StartsWith("Ring0Ring1Ring2Ring3Ring0Ring1", ringTargets);
 
 		onRing.setNewPath(other);
 		Vector3 stopped = onRing.transform.position;
@@ -64,7 +63,7 @@ public class OtherScriptsTests : GameTest
 		Assert.Equal(stopped, onRing.transform.position);
 		onRing.setCustomStartNode(new GameObject("Other1"));
 		for (int i = 0; i < 200 && onRing.objectToMoveTowards.name == "Other1"; i++) Engine.Frame(0.05f);
-		Assert.Equal("Other0", onRing.objectToMoveTowards.name);
+		Assert.Equal("Other2", onRing.objectToMoveTowards.name);
 		Assert.True(Vector3.Distance(onRing.transform.position, new Vector3(-20, 0, 20)) < 2);
 	}
 
