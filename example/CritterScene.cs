@@ -45,7 +45,9 @@ public static partial class Scenes
 		knob.AddComponent<MeshRenderer>();
 		knob.AddComponent<JoyStick>().cameraObject = ui.gameObject;
 
-		Box(Obj("Ground", new Vector3(0, -0.5f, 0)), new Vector3(200, 1, 200));
+		var ground = Obj("Ground", new Vector3(0, -0.5f, 0));
+		ground.isStatic = true;
+		Box(ground, new Vector3(200, 1, 200));
 		var pond = Obj("Pond", new Vector3(0, -0.45f, -8));
 		pond.tag = "water";
 		Box(pond, new Vector3(6, 1, 6));

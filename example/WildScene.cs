@@ -81,6 +81,7 @@ public static partial class Scenes
 		player.tag = "snake";
 		var ps = player.AddComponent<PlayerScript>();
 		ps.enabled = false;
+		ps.speed = 2;
 		ps.GameManager_Instance = gm;
 		ps.Sound_manager = sounds.gameObject;
 		ps.PlayerHealthDecreaseFactor = 0.2f;

@@ -109,14 +109,20 @@ public class OtherScriptsTests : GameTest
 	}
 
 	[Fact]
-	public void Job26_EnemyRunAway_RunsFromThePlayer()
+	public void Job26_EnemyRunAway_RunsFromThePlayer_AndStopsAtTheGroundsEdge()
 	{
+		var ground = At("Ground", 0, -0.5f, 0);
+		ground.isStatic = true;
+		ground.AddComponent<BoxCollider>().size = new Vector3(20, 1, 20);
 		var player = At("Snake", 0, 0, 0);
 		var deer = At("Deer", 1, 0, 5);
 		deer.AddComponent<NavMeshAgent>();
 		deer.AddComponent<EnemyRunAway>().player = player;
 		Engine.Run(1, 0.05f);
 		Assert.True(Vector3.Distance(deer.transform.position, player.transform.position) > 7);
+		Engine.Run(3, 0.05f);
+		Assert.InRange(deer.transform.position.z, 9, 10);
+		Assert.InRange(deer.transform.position.x, -10, 10);
 	}
 
 	// The far collider is found first: the first commit measured only hitColliders[0] and kept patrolling.

@@ -104,7 +104,7 @@ public class WildTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_JoystickMovesAndTurnsTheSnake_SprintDrainsThePowerBar()
+	public void Job12_JoystickMovesAndTurnsTheSnake_SprintOutrunsTheWalkAndDrainsThePowerBar()
 	{
 		var ps = Play();
 		var snake = ps.transform;
@@ -112,8 +112,13 @@ public class WildTests : GameTest
 		Engine.Frame();
 		Input.mousePosition = new Vector3(0, 150);
 		Engine.Run(1);
-		Assert.InRange(snake.position.z, 4, 6);
+		Assert.InRange(snake.position.z, 1.5f, 2.5f);
 		Assert.Equal(0, snake.eulerAngles.y, 3);
+		var walked = snake.position;
+		ps.Run_Btn();
+		Engine.Run(1);
+		Assert.InRange(snake.position.z - walked.z, 4.5f, 5.5f);
+		Assert.InRange(ps.PowerBar.transform.localScale.x, 0.6f, 0.8f);
 		Input.mousePosition = new Vector3(150, 150);
 		Engine.Run(0.5f);
 		Assert.InRange(snake.eulerAngles.y, 20, 40);
@@ -122,10 +127,6 @@ public class WildTests : GameTest
 		var at = snake.position;
 		Engine.Run(0.5f);
 		Assert.Equal(at, snake.position);
-
-		ps.Run_Btn();
-		Engine.Run(1);
-		Assert.InRange(ps.PowerBar.transform.localScale.x, 0.6f, 0.8f);
 	}
 
 	[Fact]

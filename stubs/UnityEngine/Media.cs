@@ -87,16 +87,26 @@ namespace UnityEngine.AI
 
 	public static class NavMesh
 	{
-		/// <summary>The whole world is walkable: the point handed in is the point found.</summary>
+		/// <summary>The walkable area is baked from the scene: the top faces of the solid colliders
+		/// on static objects. Finds its nearest point within maxDistance; false when there is none.</summary>
 		public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
 		{
-			hit = new NavMeshHit { position = sourcePosition };
-			return true;
+			hit = default;
+			float best = float.PositiveInfinity;
+			foreach (var c in Physics.All().Where(c => c.gameObject.isStatic && !c.isTrigger))
+			{
+				c.Box(out var min, out var max);
+				var top = new Vector3(Mathf.Clamp(sourcePosition.x, min.x, max.x), max.y, Mathf.Clamp(sourcePosition.z, min.z, max.z));
+				float d = Vector3.Distance(top, sourcePosition);
+				if (d <= maxDistance && d < best) { best = d; hit.position = top; }
+			}
+			return best <= maxDistance;
 		}
 		public static int GetNavMeshLayerFromName(string layerName) => layerName == "Default" ? 0 : -1;
 	}
 
-	/// <summary>Goes straight to its destination at its speed.</summary>
+	/// <summary>Goes straight over flat ground to its destination at its speed, keeping its height
+	/// above the walkable area as an agent keeps its offset above the navmesh.</summary>
 	public class NavMeshAgent : Behaviour
 	{
 		public float speed = 3.5f;
@@ -104,13 +114,13 @@ namespace UnityEngine.AI
 		bool hasPath;
 		public Vector3 destination { get => target; set { target = value; hasPath = true; } }
 		public bool SetDestination(Vector3 target) { destination = target; return true; }
-		public float remainingDistance => hasPath ? Vector3.Distance(transform.position, destination) : 0;
+		public float remainingDistance => hasPath ? ToDestination.magnitude : 0;
+		Vector3 ToDestination => new Vector3(destination.x - transform.position.x, 0, destination.z - transform.position.z);
 
 		internal void Step()
 		{
 			if (!isActiveAndEnabled || !hasPath) return;
-			Vector3 to = destination - transform.position;
-			transform.position += Vector3.ClampMagnitude(to, speed * Time.deltaTime);
+			transform.position += Vector3.ClampMagnitude(ToDestination, speed * Time.deltaTime);
 		}
 	}
 }

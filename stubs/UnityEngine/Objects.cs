@@ -40,6 +40,8 @@ namespace UnityEngine
 		public Transform transform { get; }
 		public string tag = "Untagged";
 		public int layer;
+		/// <summary>Marked static: its colliders' tops are the walkable area that NavMesh samples.</summary>
+		public bool isStatic;
 		public bool activeSelf { get; private set; } = true;
 		public GameObject gameObject => this;
 
