@@ -61,6 +61,7 @@ public class Cast_Ray : MonoBehaviour
 		}
 		else
 		{
+			PArticles_.SetActive(false);
 			return false;
 		}
 		return false;

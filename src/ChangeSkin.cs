@@ -8,7 +8,11 @@ public class ChangeSkin : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		PlayerPrefs.SetString("SkinColor",string.Empty);
+		// Only a first visit starts with no skin; a saved skin stays for later visits.
+		if (!PlayerPrefs.HasKey("SkinColor"))
+		{
+			PlayerPrefs.SetString("SkinColor",string.Empty);
+		}
 	}
 	
 

@@ -145,6 +145,8 @@ public class GameControllerScript : MonoBehaviour
 	{
 		//play sound
 		Camera.main.GetComponent<AudioSource>().PlayOneShot(clickSound);
+		// A restart from the pause dialog starts the level again at normal time.
+		Time.timeScale = 1;
 		//load the same level again.
 		SceneManager.LoadScene("GamePlay");
 	}

@@ -176,13 +176,13 @@ public class LevelCompleteScript : MonoBehaviour
 	{
 		// Cycles 0, 1, 2, 0, and so on, so the rate dialog shows on the first of every three
 		// results and the plain dialogue on the other two. A missing key reads 0, so the very
-		// first result asks.
+		// first result asks. Once Yes has saved "rate", the plain dialogue shows instead.
 		switch (PlayerPrefs.GetInt("Rate_us_bool_manager")) 
 		{
 		case 0:
 
-			RateDialog.SetActive (true);
-			dialogue.SetActive (false);
+			RateDialog.SetActive (PlayerPrefs.GetInt("rate") != 1);
+			dialogue.SetActive (PlayerPrefs.GetInt("rate") == 1);
 			PlayerPrefs.SetInt("Rate_us_bool_manager",PlayerPrefs.GetInt("Rate_us_bool_manager")+1);
 			break;
 

@@ -36,6 +36,9 @@ public class PlayAnimationSounds : MonoBehaviour {
     IEnumerator delay(float time)
     {
         yield return new WaitForSeconds(time);
-        AudioSource_.PlayOneShot(Sound_); 
+        if (AudioSource_ != null)
+        {
+            AudioSource_.PlayOneShot(Sound_); 
+        }
     }
 }

@@ -256,8 +256,12 @@ public class PlayerScript : MonoBehaviour
             // Turns by x degrees per frame, so the turn rate depends on frame rate.
             transform.Rotate(0, moveJoystick.GetPosition().x, 0);
 
-            // Nothing in this class resets moveDirection.y. After the first frame it stays
+            // On the ground the fall starts again from rest; after this line moveDirection.y is
             // negative, so the moveDirection.y <= 0 checks below pass.
+            if (character.isGrounded)
+            {
+                moveDirection.y = 0;
+            }
             moveDirection.y -= 13f * Time.deltaTime;
             character.Move(moveDirection * Time.deltaTime);
 

@@ -162,8 +162,12 @@ public class PlayerScript1 : MonoBehaviour
             // Turns by x degrees per frame, so the turn rate depends on frame rate.
             transform.Rotate(0, moveJoystick.GetPosition().x, 0);
 
-            // moveDirection.y is never reset in this class, so the <= 0 checks below pass after
-            // the first frame.
+            // On the ground the fall starts again from rest; after this line moveDirection.y is
+            // below 0, so the <= 0 checks below pass.
+            if (character.isGrounded)
+            {
+                moveDirection.y = 0;
+            }
             moveDirection.y -= 13f * Time.deltaTime;
             character.Move(moveDirection * Time.deltaTime);
 

@@ -61,11 +61,11 @@ public class SoundManager_ : MonoBehaviour
 	IEnumerator AnimalSoundsDelay(float delay) 	{		yield return new WaitForSeconds(delay);		AnimalAttackSound_Check = true;}
 	IEnumerator PlayerDeathSoundsDelay(float delay) 	{		yield return new WaitForSeconds(delay);	Self_AudioSource.PlayOneShot(SnakeHiss);	}
 
-	IEnumerator AnimalDeathSoundsDelay(float delay) 
+	IEnumerator AnimalDeathSoundsDelay(string Name, float delay) 
 	{
 		yield return new WaitForSeconds(delay);
-		// The name is read after the wait, not when the coroutine starts.
-		switch (AnimalName) 
+		// Each call keeps the name it was started with.
+		switch (Name) 
 		{
 			case "Tiger" :			Self_AudioSource.PlayOneShot(Tiger_DeathSound);			break;
 			case "Gorilla" :		Self_AudioSource.PlayOneShot(GorillaSound);				break;
@@ -94,10 +94,9 @@ public class SoundManager_ : MonoBehaviour
 
 	public void AnimalDeathSound( string Name, float time) 
 	{
-		// Only the latest name is stored. If a second call comes before the first delay ends, both
-		// coroutines play the second animal's clip.
+		// Only the latest name is stored; each coroutine is handed its own animal's name.
 		AnimalName = Name;		
-		StartCoroutine ( AnimalDeathSoundsDelay(time));
+		StartCoroutine ( AnimalDeathSoundsDelay(Name, time));
 	}
 
 	public void Click_Sound() 

@@ -11,7 +11,7 @@ public class WayPath : MonoBehaviour
 	public bool isCustomStart;
 	private bool follow=true;
 	// Use this for initialization
-	void start ()
+	void Start ()
 	{
 		follow = false;
 		Debug.Log ("TrainWayPointFollow starts");

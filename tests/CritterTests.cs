@@ -122,7 +122,7 @@ public class CritterTests : GameTest
 	}
 
 	[Fact]
-	public void Job20_OverWaterTimeSlowsTo09_ThenEasesBackTo1()
+	public void Job20_OverWaterTimeSlowsTo09_ThenEasesBackTo1_OffTheGroundsEdgeTheSnakeFallsFromRest()
 	{
 		Ok(Play(1));
 		Input.mouseHeld = true;
@@ -133,6 +133,16 @@ public class CritterTests : GameTest
 		Input.mousePosition = new Vector3(0, 150);
 		Engine.Run(1.5f, 0.05f);
 		Assert.Equal(1f, Time.timeScale);
+
+		var snake = Scenes.Get("Player").transform;
+		snake.position = new Vector3(0, 1, 97);
+		for (int i = 0; i < 30; i++)
+		{
+			float y = snake.position.y;
+			Engine.Frame(0.05f);
+			Assert.True(y - snake.position.y < 1);
+		}
+		Assert.True(snake.position.y < 0.5f);
 	}
 
 	[Fact]
@@ -156,6 +166,7 @@ public class CritterTests : GameTest
 		Engine.Frame();
 		var again = Scenes.Get<GameControllerScript>("GameController");
 		Assert.Equal("GamePlay", SceneManager.GetActiveScene().name);
+		Assert.Equal(1f, Time.timeScale);
 		Assert.NotSame(game, again);
 		Engine.Frame();
 		Ok(again);

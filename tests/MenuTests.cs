@@ -257,12 +257,9 @@ public class MenuTests : GameTest
 	public void Job23_RateDialogOnEveryThirdResult_YesOpensTheRateLinkNoCloses()
 	{
 		Result("wild", "GameOver", 1, 1);
-		var end = Scenes.Get<LevelCompleteScript>("LevelCompleteScript");
 		Assert.True(Shown("RateDialog"));
 		Assert.False(Shown("Dialogue"));
-		end.RateDialogYesButton_YesButton_OnClickListener();
-		Assert.Equal(new[] { AdNetwork.rateUsLink() }, Application.openedURLs);
-		Assert.Equal(1, PlayerPrefs.GetInt("rate"));
+		Scenes.Get<LevelCompleteScript>("LevelCompleteScript").RateDialogNoButton_NoButton_OnClickListener();
 		Assert.False(Shown("RateDialog"));
 		Assert.True(Shown("Dialogue"));
 
@@ -272,7 +269,9 @@ public class MenuTests : GameTest
 		Assert.False(Shown("RateDialog"));
 		Load("LEvelEnd");
 		Assert.True(Shown("RateDialog"));
-		Scenes.Get<LevelCompleteScript>("LevelCompleteScript").RateDialogNoButton_NoButton_OnClickListener();
+		Scenes.Get<LevelCompleteScript>("LevelCompleteScript").RateDialogYesButton_YesButton_OnClickListener();
+		Assert.Equal(new[] { AdNetwork.rateUsLink() }, Application.openedURLs);
+		Assert.Equal(1, PlayerPrefs.GetInt("rate"));
 		Assert.False(Shown("RateDialog"));
 		Assert.True(Shown("Dialogue"));
 	}

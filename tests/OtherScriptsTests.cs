@@ -29,7 +29,7 @@ public class OtherScriptsTests : GameTest
 		var line = Path("Line", false, corners);
 		var ring = Path("Ring", true, corners);
 		var other = Path("Other", true, new Vector3(-20, 0, 0), new Vector3(-20, 0, 20), new Vector3(-40, 0, 20));
-		WayPath Walker(WayPoints path)
+		WayPath Walker(WayPoints path, int startNode)
 		{
 			var animal = At("LION", 0, 0, -5);
 			animal.AddComponent<Animation>();
@@ -37,11 +37,12 @@ public class OtherScriptsTests : GameTest
 			walker.path = path;
 			walker.speed = 10;
 			walker.turnSpeed = 100;
-			walker.objectToMoveTowards = path.transform.GetChild(0);
+			walker.isCustomStart = true;
+			walker.objectToMoveTowards = path.transform.GetChild(startNode);
 			return walker;
 		}
-		var onLine = Walker(line);
-		var onRing = Walker(ring);
+		var onLine = Walker(line, 1);
+		var onRing = Walker(ring, 0);
 		string lineTargets = "", ringTargets = "";
 		for (int i = 0; i < 160; i++)
 		{
@@ -49,7 +50,7 @@ public class OtherScriptsTests : GameTest
 			if (!lineTargets.EndsWith(onLine.objectToMoveTowards.name)) lineTargets += onLine.objectToMoveTowards.name;
 			if (!ringTargets.EndsWith(onRing.objectToMoveTowards.name)) ringTargets += onRing.objectToMoveTowards.name;
 		}
-		Assert.Equal("Line0Line1Line2Line3", lineTargets);
+		Assert.Equal("Line1Line2Line3", lineTargets);
 		Vector3 end = onLine.transform.position;
 		Assert.True(Vector3.Distance(end, corners[3]) < 2);
 		Engine.Run(0.5f, 0.05f);

@@ -84,6 +84,8 @@ public class WildTests : GameTest
 		Engine.Frame();
 		Scenes.Get<ModeSelection>("ModeSelection").SnakeSelect("Snake_2");
 		Scenes.Get<Items_>("Snake_2_Green").Button_Click();
+		Scenes.Load("CarChooseScene 1");
+		Engine.Frame();
 		var ps = Play(snake: null);
 		Assert.True(ps.Snake2.activeSelf);
 		Assert.False(ps.Snake1.activeSelf);

@@ -45,12 +45,15 @@ namespace UnityEngine
 	public class CharacterController : Collider
 	{
 		public float radius = 0.5f, height = 2;
+		/// <summary>Whether the last move's fall was stopped by a collider below.</summary>
+		public bool isGrounded { get; private set; }
 		protected override Vector3 Size => new Vector3(radius * 2, height, radius * 2);
 
 		/// <summary>Moves by motion; a fall stops on the top of a collider below.</summary>
 		public void Move(Vector3 motion)
 		{
 			transform.position += new Vector3(motion.x, 0, motion.z);
+			isGrounded = false;
 			if (motion.y >= 0) { transform.position += new Vector3(0, motion.y, 0); return; }
 			Box(out var min, out var max);
 			float floor = float.MinValue;
@@ -60,6 +63,7 @@ namespace UnityEngine
 				if (cmin.x < max.x && cmax.x > min.x && cmin.z < max.z && cmax.z > min.z && cmax.y <= min.y + 0.01f)
 					floor = Math.Max(floor, cmax.y);
 			}
+			isGrounded = floor - min.y > motion.y;
 			transform.position += new Vector3(0, Math.Max(motion.y, Math.Min(0, floor - min.y)), 0);
 		}
 
