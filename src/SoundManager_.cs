@@ -8,7 +8,6 @@ public class SoundManager_ : MonoBehaviour
 	/// again.
 	/// </summary>
 	bool AnimalAttackSound_Check = true;
-	string AnimalName = string.Empty;
 
 	public AudioClip AttackSound1,AttackSound2,Tiger_AttackSound,Tiger_DeathSound,
 					GorillaSound,CrocodileSound,BuffalloSound,HyenaSound,GiraffeSound,ZabiSound,
@@ -94,8 +93,7 @@ public class SoundManager_ : MonoBehaviour
 
 	public void AnimalDeathSound( string Name, float time) 
 	{
-		// Only the latest name is stored; each coroutine is handed its own animal's name.
-		AnimalName = Name;		
+		// Each coroutine is handed its own animal's name.
 		StartCoroutine ( AnimalDeathSoundsDelay(Name, time));
 	}
 
