@@ -33,7 +33,7 @@ public class Cast_Ray : MonoBehaviour
 	{
 
 
-		Vector3 fwd = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+		Vector3 fwd = transform.position;
 		Debug.DrawRay(fwd, transform.TransformDirection(Vector3.down) * 3, Color.red);
 
 		// The ray starts at the pivot and reaches 3 units straight down in local space, so tilting

@@ -94,7 +94,7 @@ public class GameManager : MonoBehaviour
         total_Croco_Count = 0;
         total_Cheetah_Count = 0;
 
-        scoretextmesh.text = 0.ToString();          // Initializing text with 0
+        scoretextmesh.text = "0";          // Initializing text with 0
 
         Flash_Tex_Pos = flash_text.transform.localPosition;
         Flash_Script = flash_text.GetComponent<AnimateText>();
@@ -795,7 +795,7 @@ public class GameManager : MonoBehaviour
         JoyStick_obj.SetActive(true);
         MapMini.SetActive(true);
         // Re-centres the joystick so no move input held before the replay stays active.
-        JoyStick_obj_MAin.transform.localPosition = new Vector3(0, 0, 0);
+        JoyStick_obj_MAin.transform.localPosition = Vector3.zero;
 
     }
 }

@@ -64,14 +64,13 @@ public class Items_ : MonoBehaviour
 	/// </summary>
 	public void Button_Click()
 	{
-		bool boll = true;
 		bool inHierarchy = Child_.gameObject.activeInHierarchy;
 		
 		if (inHierarchy == false)
 		{
 			Change_Skin_Instance.ChangeSkin_ (gameObject);
 		} 
-		else if (inHierarchy == boll) 
+		else if (inHierarchy) 
 		{
 			if (Items_Value == Item_to_Pick.coins) 
 			{

@@ -79,7 +79,7 @@ public class PlayerCollision : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(1);
 		// Undoes the LookAt turn toward the animal once the close-up ends.
-		this.gameObject.transform.localRotation = Quaternion.Euler (0,0, 0);
+		this.gameObject.transform.localRotation = Quaternion.identity;
 
 		MainCam.enabled = true;
 		SecondCam.enabled = false;

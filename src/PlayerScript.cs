@@ -378,7 +378,6 @@ public class PlayerScript : MonoBehaviour
         if (ManageRun_Power)
         {
             speed = 5;
-            Animation anims = PowerBar.GetComponent<Animation>();
             // Stops the bar's clip from advancing, so the scale changes from DecreaseRun_Power are
             // the only ones applied.
             anims["PowerBarAnimation"].speed = 0.0f;

@@ -42,9 +42,9 @@ public class SnakeCollision : MonoBehaviour {
 						isColliding = true;
 						if(isAttack)
 						{
-							if(hit.collider.gameObject.gameObject.GetComponent<Health>()) {
+							if(hit.collider.gameObject.GetComponent<Health>()) {
 								
-								hit.collider.gameObject.gameObject.GetComponent<Health>().decreaseHealth();}
+								hit.collider.gameObject.GetComponent<Health>().decreaseHealth();}
 							
 							// One hit consumes the attack flag, so each time isAttack is set it
 							// deals damage at most once.

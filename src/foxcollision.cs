@@ -157,7 +157,7 @@ public class foxcollision : MonoBehaviour {
                 gameObject.transform.localScale = new Vector3(8, 8, 2.5f);
                 break;
         }
-        gameObject.transform.localRotation = Quaternion.Euler (0,0,0);
+        gameObject.transform.localRotation = Quaternion.identity;
 		MainCam.enabled = true;
 		SecondCam.enabled = false;
 		AttackBtn.SetActive (true);
