@@ -59,7 +59,7 @@ public class GameManager : MonoBehaviour
     /// Running score for this scene; mirrored to the "ScoreValue" pref after every kill so level 10
     /// and the result scene can read it.
     /// </summary>
-    private int GetScoreValue;
+    private int ScoreValue;
     public Text flash_text;
     public Text scoretextmesh;
     public GameObject[] LevelPositions;
@@ -393,47 +393,47 @@ public class GameManager : MonoBehaviour
         {
             case "Tiger":
                 total_Tiger_Count++;
-                GetScoreValue = GetScoreValue + Scoring.TigerScore;
+                ScoreValue = ScoreValue + Scoring.TigerScore;
                 flash_text.text = "TIGER + " + Scoring.TigerScore;
                 break;
             case "Gorilla":
                 total_Gorrila_Count++;
-                GetScoreValue = GetScoreValue + Scoring.GorrilaScore;
+                ScoreValue = ScoreValue + Scoring.GorrilaScore;
                 flash_text.text = "GORILLA + " + Scoring.GorrilaScore;
                 break;
             case "Crocodile":
                 total_Croco_Count++;
-                GetScoreValue = GetScoreValue + Scoring.crocoScore;
+                ScoreValue = ScoreValue + Scoring.crocoScore;
                 flash_text.text = "Crocodile + " + Scoring.crocoScore;
                 break;
             case "Buffalo":
                 total_Buffalo_Count++;
-                GetScoreValue = GetScoreValue + Scoring.BuffaloScore;
+                ScoreValue = ScoreValue + Scoring.BuffaloScore;
                 flash_text.text = "Buffalo + " + Scoring.BuffaloScore;
                 break;
             case "Hyena":
                 total_Hyena_Count++;
-                GetScoreValue = GetScoreValue + Scoring.HyenaScore;
+                ScoreValue = ScoreValue + Scoring.HyenaScore;
                 flash_text.text = "Hyena + " + Scoring.HyenaScore;
                 break;
             case "Giraffe":
                 total_Giraf_Count++;
-                GetScoreValue = GetScoreValue + Scoring.GirafScore;
+                ScoreValue = ScoreValue + Scoring.GirafScore;
                 flash_text.text = "Giraffe + " + Scoring.GirafScore;
                 break;
             case "Zebra":
                 total_Zabi_Count++;
-                GetScoreValue = GetScoreValue + Scoring.zabiScore;
+                ScoreValue = ScoreValue + Scoring.zabiScore;
                 flash_text.text = "Zebra + " + Scoring.zabiScore;
                 break;
             case "Cheetah":
                 total_Cheetah_Count++;
-                GetScoreValue = GetScoreValue + Scoring.CheetahScore;
+                ScoreValue = ScoreValue + Scoring.CheetahScore;
                 flash_text.text = "Cheetah + " + Scoring.CheetahScore;
                 break;
             case "Gazelle":
                 total_Stag_Count++;
-                GetScoreValue = GetScoreValue + Scoring.StagScore;
+                ScoreValue = ScoreValue + Scoring.StagScore;
                 flash_text.text = "Gazelle + " + Scoring.StagScore;
                 break;
         }
@@ -449,9 +449,9 @@ public class GameManager : MonoBehaviour
         }
         flash_text.GetComponent<AnimateText>().alphaValue = 1;
 
-        scoretextmesh.text = GetScoreValue.ToString();
+        scoretextmesh.text = ScoreValue.ToString();
         // Saved before CheckLevelCompletion, which reads this value for level 10.
-        PlayerPrefs.SetInt("ScoreValue", GetScoreValue);
+        PlayerPrefs.SetInt("ScoreValue", ScoreValue);
         PlayerPrefs.Save();
         
         // Clears the flash text after 0.5 s of scaled time; under the 0.2 slow motion that follows

@@ -63,7 +63,7 @@ public class PlayerScript : MonoBehaviour
     bool isPlayer_Not_Died = true;
     public bool DieCheck = false;
 
-    bool IsSnakeAttacked = true;
+    bool IsAttackReady = true;
     bool ManageRun_Power = true;
     GameObject CurrentAnimal; 
     GameObject RayCastObject;
@@ -231,9 +231,9 @@ public class PlayerScript : MonoBehaviour
         }
 
 
-        // IsSnakeAttacked is false for one second after an attack, which also freezes steering and
+        // IsAttackReady is false for one second after an attack, which also freezes steering and
         // movement.
-        if (isPlayer_Not_Died && IsSnakeAttacked)
+        if (isPlayer_Not_Died && IsAttackReady)
         {
             var tempVerValue = new Vector2(Mathf.Abs(moveJoystick.GetPosition().x), Mathf.Abs(moveJoystick.GetPosition().y));
             
@@ -241,16 +241,16 @@ public class PlayerScript : MonoBehaviour
             // gives 4.
             finalSpeed = speed * (tempVerValue.x > tempVerValue.y ? tempVerValue.x : tempVerValue.y);
 
-            Vector3 untransFormVector = transform.TransformDirection(Vector3.forward);
+            Vector3 forwardVector = transform.TransformDirection(Vector3.forward);
             // Only the sign of y picks forward or back. Pure sideways input still moves forward at
             // the x magnitude.
             if (moveJoystick.GetPosition().y < 0)
             {
-                character.SimpleMove(untransFormVector * -finalSpeed);
+                character.SimpleMove(forwardVector * -finalSpeed);
             }
             else
             {
-                character.SimpleMove(untransFormVector * finalSpeed);
+                character.SimpleMove(forwardVector * finalSpeed);
             }
 
             // Turns by x degrees per frame, so the turn rate depends on frame rate.
@@ -346,7 +346,7 @@ public class PlayerScript : MonoBehaviour
     //when player press attack button
     public void Attack_Btn()
     {
-        if (IsSnakeAttacked)
+        if (IsAttackReady)
         {
             // Blocks move and idle crossfades for 1 second so the attack clip can play.
             ISAttackingSnake1 = true;
@@ -367,7 +367,7 @@ public class PlayerScript : MonoBehaviour
             StartCoroutine(delaySnakeAttackCheck(1));
             // Set after starting the coroutines. It blocks another attack and all movement until
             // delaySnakeAttackCheck resets it.
-            IsSnakeAttacked = false;
+            IsAttackReady = false;
         }
 
     }
@@ -474,7 +474,7 @@ public class PlayerScript : MonoBehaviour
             RayCastObject.transform.GetComponent<SnakeCollision>().isAttack = true;
         }
 
-        IsSnakeAttacked = true;
+        IsAttackReady = true;
         
     }
 

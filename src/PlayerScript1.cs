@@ -56,7 +56,7 @@ public class PlayerScript1 : MonoBehaviour
 
     bool isPlayer_Not_Died = true;
 
-    bool IsSnakeAttacked = true;
+    bool IsAttackReady = true;
     
     void Start()
     {
@@ -128,7 +128,7 @@ public class PlayerScript1 : MonoBehaviour
 
     void Update()
     {
-        if (isPlayer_Not_Died && IsSnakeAttacked)
+        if (isPlayer_Not_Died && IsAttackReady)
         {  
             var tempVerValue = new Vector2(Mathf.Abs(moveJoystick.GetPosition().x), Mathf.Abs(moveJoystick.GetPosition().y));
                        
@@ -147,16 +147,16 @@ public class PlayerScript1 : MonoBehaviour
             // Over water the snake is slowed again every frame.
             RayCastWater_Colision();
 
-            Vector3 untransFormVector = transform.TransformDirection(Vector3.forward);
+            Vector3 forwardVector = transform.TransformDirection(Vector3.forward);
             // Only the sign of y picks direction. Pure sideways input moves forward at the x
             // magnitude.
             if (moveJoystick.GetPosition().y < 0)
             {
-                character.SimpleMove(untransFormVector * -finalSpeed);
+                character.SimpleMove(forwardVector * -finalSpeed);
             }
             else
             {
-                character.SimpleMove(untransFormVector * finalSpeed);
+                character.SimpleMove(forwardVector * finalSpeed);
             }
 
             // Turns by x degrees per frame, so the turn rate depends on frame rate.
@@ -231,7 +231,7 @@ public class PlayerScript1 : MonoBehaviour
     /// </summary>
     public void Attack_Btn()
     {
-        if (IsSnakeAttacked)
+        if (IsAttackReady)
         {
             // Keeps move and idle crossfades from replacing the attack clip for 1 second.
             ISAttackingSnake1 = true;
@@ -258,7 +258,7 @@ public class PlayerScript1 : MonoBehaviour
             StartCoroutine(delaySnakeAttackCheck(1));
             // Blocks repeat attacks and all movement until delaySnakeAttackCheck resets it 1
             // second later.
-            IsSnakeAttacked = false;
+            IsAttackReady = false;
         }
 
     }
@@ -279,7 +279,7 @@ public class PlayerScript1 : MonoBehaviour
     IEnumerator delaySnakeAttackCheck(float time)
     {
         yield return new WaitForSeconds(time);
-        IsSnakeAttacked = true;
+        IsAttackReady = true;
     }
 
     public bool CheckRaycasting()

@@ -6,7 +6,7 @@ public class foxcollision : MonoBehaviour {
 	string LastHitObject;
 	public Camera MainCam, SecondCam;
 	public GameObject joystick1,joystick2;
-    int GetScoreValue = 0;
+    int ScoreValue = 0;
     public Text scoretextmesh,flash_text;
 	public GameObject pauseBtn,AttackBtn,MAp_;
   	public AudioClip chickensound,frogSound,ratSound,SquirrelSound,SnakeAttackSound,SnakeAttackSound2;
@@ -18,7 +18,7 @@ public class foxcollision : MonoBehaviour {
     AnimateText Flash_Script;
 	// Use this for initialization
 	void Start () {
-        // Each scene run starts the stored score at 0, matching GetScoreValue.
+        // Each scene run starts the stored score at 0, matching ScoreValue.
         PlayerPrefs.SetInt ("ScoreValue_critters",0);
         PlayerPrefs.Save ();
         Flash_Tex_Pos = flash_text.transform.localPosition;
@@ -182,37 +182,37 @@ public class foxcollision : MonoBehaviour {
         {
             case "Chicken":
                 SetGameObjectives.total_Chicken_Count++;
-                GetScoreValue += Scoring.ChickenScore;
+                ScoreValue += Scoring.ChickenScore;
                 flash_text.text = "CHICKEN + "+Scoring.ChickenScore;
                 break;
             case "Frog":
                 SetGameObjectives.total_Frog_Count++;
-                GetScoreValue += Scoring.FrogScore;
+                ScoreValue += Scoring.FrogScore;
                 flash_text.text = "Frog + " + Scoring.FrogScore;
                 break;
             case "Squirrel":
                 SetGameObjectives.total_Squirrel_Count++;
-                GetScoreValue += Scoring.SquirrelScore;
+                ScoreValue += Scoring.SquirrelScore;
                 flash_text.text = "Squirrel + " + Scoring.SquirrelScore;
                 break;
             case "Turtle":
                 SetGameObjectives.total_Turtule_Count++;
-                GetScoreValue += Scoring.TurtuleScore;
+                ScoreValue += Scoring.TurtuleScore;
                 flash_text.text = "Turtle + " + Scoring.TurtuleScore;
                 break;
             case "Rat":
                 SetGameObjectives.total_Rat_Count++;
-                GetScoreValue += Scoring.RatScore;
+                ScoreValue += Scoring.RatScore;
                 flash_text.text = "Rat + " + Scoring.RatScore;
                 break;
             case "Rabbit":
                 SetGameObjectives.total_Rabi_Count++;
-                GetScoreValue += Scoring.RabiScore;
+                ScoreValue += Scoring.RabiScore;
                 flash_text.text = "Rabbit + " + Scoring.RabiScore;
                 break;
             case "Spider":
                 SetGameObjectives.total_Spider_Count++;
-                GetScoreValue += Scoring.SpiderScore;
+                ScoreValue += Scoring.SpiderScore;
                 flash_text.text = "Spider + " + Scoring.SpiderScore;
                 break;
         }
@@ -222,10 +222,10 @@ public class foxcollision : MonoBehaviour {
         if (Flash_Script)
             Flash_Script.enabled = true;
         flash_text.GetComponent<AnimateText>().alphaValue = 1;
-        scoretextmesh.text = GetScoreValue.ToString();
-        PlayerPrefs.SetInt("ScoreValue_critters", GetScoreValue);
+        scoretextmesh.text = ScoreValue.ToString();
+        PlayerPrefs.SetInt("ScoreValue_critters", ScoreValue);
         PlayerPrefs.Save ();
-        Debug.Log(GetScoreValue+"scorepref"+PlayerPrefs.GetInt("ScoreValue_critters"));
+        Debug.Log(ScoreValue+"scorepref"+PlayerPrefs.GetInt("ScoreValue_critters"));
         StartCoroutine(delay());
         // The objectives component is optional.
         if (Set_Obj) {
