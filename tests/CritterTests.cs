@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 18 to 21: the critter level "GamePlay".</summary>
+/// <summary>The critter level "GamePlay".</summary>
 public class CritterTests : GameTest
 {
 	static GameControllerScript Play(int level, bool tutorialSeen = true)
@@ -42,7 +42,7 @@ public class CritterTests : GameTest
 	static string Text(string name) => Scenes.Get<Text>(name).text;
 
 	[Fact]
-	public void Job18_TutorialOnFirstPlayOnly_ThenObjective_OkShowsHudAndEnablesSnake()
+	public void TutorialOnFirstPlayOnly_ThenObjective_OkShowsHudAndEnablesSnake()
 	{
 		var game = Play(1, false);
 		Assert.True(Shown("TutorialDialogue"));
@@ -63,7 +63,7 @@ public class CritterTests : GameTest
 	}
 
 	[Fact]
-	public void Job19_AttackCatchesChicken_AndWinsLevel1()
+	public void AttackCatchesChicken_AndWinsLevel1()
 	{
 		Ok(Play(1));
 		var chicken = Scenes.Get("Chicken");
@@ -91,7 +91,7 @@ public class CritterTests : GameTest
 	}
 
 	[Fact]
-	public void Job19_OneCatchShortDoesNotWin_ControlsComeBack_BumpingEnemyCatchesToo()
+	public void OneCatchShortDoesNotWin_ControlsComeBack_BumpingEnemyCatchesToo()
 	{
 		Ok(Play(2));
 		var snake = Scenes.Get<PlayerScript1>("Player");
@@ -122,7 +122,7 @@ public class CritterTests : GameTest
 	}
 
 	[Fact]
-	public void Job20_OverWaterTimeSlowsTo09_ThenEasesBackTo1_OffTheGroundsEdgeTheSnakeFallsFromRest()
+	public void OverWaterTimeSlowsTo09_ThenEasesBackTo1_OffTheGroundsEdgeTheSnakeFallsFromRest()
 	{
 		Ok(Play(1));
 		Input.mouseHeld = true;
@@ -146,7 +146,7 @@ public class CritterTests : GameTest
 	}
 
 	[Fact]
-	public void Job21_PauseResumeRestartHome_TimeUpFailsLevel()
+	public void PauseResumeRestartHome_TimeUpFailsLevel()
 	{
 		var game = Play(1);
 		Ok(game);
@@ -182,7 +182,7 @@ public class CritterTests : GameTest
 	}
 
 	[Fact]
-	public void Job18_Levels8To10_HideMapAndTarget_AndAreWonOnScore()
+	public void Levels8To10_HideMapAndTarget_AndAreWonOnScore()
 	{
 		var game = Play(8);
 		Assert.Equal("Get 100 Score to Complete the Episode!!!", game.ObjectiveText.text);

@@ -18,7 +18,7 @@ public class MenuTests : GameTest
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
-	public void Job1_PlayClicksShowsLoadingAndAdThenLoadsChooseScreen(bool adReady)
+	public void PlayClicksShowsLoadingAndAdThenLoadsChooseScreen(bool adReady)
 	{
 		Load("Home");
 		Advertisement.ready = adReady;
@@ -33,7 +33,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job2_LinksOpenTheirUrls()
+	public void LinksOpenTheirUrls()
 	{
 		Load("Home");
 		var menu = Scenes.Get<MainMenu>("MainMenu");
@@ -47,7 +47,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job3_FeedbackOpensAMail()
+	public void FeedbackOpensAMail()
 	{
 		Load("Home");
 		Scenes.Get<MainMenu>("MainMenu").FeedbackButton_OnClickListener();
@@ -55,7 +55,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job4_ExitDialogNoHidesItYesQuits()
+	public void ExitDialogNoHidesItYesQuits()
 	{
 		Load("Home");
 		var menu = Scenes.Get<MainMenu>("MainMenu");
@@ -67,7 +67,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job5_SnakeChoiceIsSaved()
+	public void SnakeChoiceIsSaved()
 	{
 		Load("CarChooseScene 1");
 		var modes = Scenes.Get<ModeSelection>("ModeSelection");
@@ -81,7 +81,7 @@ public class MenuTests : GameTest
 	[InlineData("wild", "Levels_Wild")]
 	[InlineData("critter", "Levels_Criters")]
 	[InlineData("Wild", "CarChooseScene 1")]
-	public void Job6_ModeChoiceLoadsItsLevelSelectAfterHalfASecond(string mode, string scene)
+	public void ModeChoiceLoadsItsLevelSelectAfterHalfASecond(string mode, string scene)
 	{
 		Load("CarChooseScene 1");
 		var modes = Scenes.Get<ModeSelection>("ModeSelection");
@@ -98,7 +98,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job7_ItemsPreviewTheirSkin_FreeOnesApply_LockedOnesOnlyPreview()
+	public void ItemsPreviewTheirSkin_FreeOnesApply_LockedOnesOnlyPreview()
 	{
 		Load("CarChooseScene 1");
 		var body = Scenes.Get<Renderer>("Snake_1_Preview");
@@ -116,7 +116,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job8_CoinsBuyASkinForGood_TooFewLeaveItLocked()
+	public void CoinsBuyASkinForGood_TooFewLeaveItLocked()
 	{
 		PlayerPrefs.SetFloat("total_cash", 400);
 		Load("CarChooseScene 1");
@@ -142,7 +142,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job9_FinishedVideoUnlocksASkinForGood_SkippedOrFailedDoesNot()
+	public void FinishedVideoUnlocksASkinForGood_SkippedOrFailedDoesNot()
 	{
 		Load("CarChooseScene 1");
 		var red = Scenes.Get<Items_>("Snake_1_Red");
@@ -168,7 +168,7 @@ public class MenuTests : GameTest
 	[Theory]
 	[InlineData("Levels_Wild", "Level", "Wild_Game")]
 	[InlineData("Levels_Criters", "Level_criters", "GamePlay")]
-	public void Job10_FirstVisitOpensLevel1_ItsButtonLoadsTheLevel_LockedLoadsNothing(string scene, string key, string level)
+	public void FirstVisitOpensLevel1_ItsButtonLoadsTheLevel_LockedLoadsNothing(string scene, string key, string level)
 	{
 		Load(scene);
 		Assert.False(Locked(1));
@@ -190,7 +190,7 @@ public class MenuTests : GameTest
 	[Theory]
 	[InlineData("Levels_Wild", "unlocking_no_pref")]
 	[InlineData("Levels_Criters", "unlocking_no_pref_criters")]
-	public void Job10_SavedProgressOpensThoseLevels_BackLoadsHome(string scene, string key)
+	public void SavedProgressOpensThoseLevels_BackLoadsHome(string scene, string key)
 	{
 		PlayerPrefs.SetInt(key, 3);
 		Load(scene);
@@ -217,7 +217,7 @@ public class MenuTests : GameTest
 	[Theory]
 	[InlineData("wild", "unlocking_no_pref")]
 	[InlineData("critter", "unlocking_no_pref_criters")]
-	public void Job22_WinShowsScoreAndCoins_PaysAndOpensTheNextLevel(string mode, string key)
+	public void WinShowsScoreAndCoins_PaysAndOpensTheNextLevel(string mode, string key)
 	{
 		Result(mode, "complete", 2, 2);
 		Assert.Equal("42", Scenes.Get<Text>("ScoreText").text);
@@ -232,7 +232,7 @@ public class MenuTests : GameTest
 	[Theory]
 	[InlineData("wild", "unlocking_no_pref")]
 	[InlineData("critter", "unlocking_no_pref_criters")]
-	public void Job22_LossShowsGameOverWithoutNextPayOrProgress(string mode, string key)
+	public void LossShowsGameOverWithoutNextPayOrProgress(string mode, string key)
 	{
 		Result(mode, "GameOver", 2, 2);
 		Assert.Equal("42", Scenes.Get<Text>("ScoreText").text);
@@ -247,14 +247,14 @@ public class MenuTests : GameTest
 	[InlineData("wild", "unlocking_no_pref", 10, 10)]
 	[InlineData("critter", "unlocking_no_pref_criters", 10, 10)]
 	[InlineData("wild", "unlocking_no_pref", 2, 5)]
-	public void Job22_ProgressStopsAt10_ReplayingAnEarlierLevelOpensNothing(string mode, string key, int level, int unlocked)
+	public void ProgressStopsAt10_ReplayingAnEarlierLevelOpensNothing(string mode, string key, int level, int unlocked)
 	{
 		Result(mode, "complete", level, unlocked);
 		Assert.Equal(unlocked, PlayerPrefs.GetInt(key));
 	}
 
 	[Fact]
-	public void Job23_RateDialogOnEveryThirdResult_YesOpensTheRateLinkNoCloses()
+	public void RateDialogOnEveryThirdResult_YesOpensTheRateLinkNoCloses()
 	{
 		Result("wild", "GameOver", 1, 1);
 		Assert.True(Shown("RateDialog"));
@@ -282,7 +282,7 @@ public class MenuTests : GameTest
 	[InlineData("RefreshButton_OnClickListener", "critter", "GamePlay")]
 	[InlineData("RefreshButton_OnClickListener", "", "LEvelEnd")]
 	[InlineData("NextButton_OnClickListener", "wild", "CarChooseScene 1")]
-	public void Job23_ResultButtonsLoadTheirScenes(string button, string mode, string scene)
+	public void ResultButtonsLoadTheirScenes(string button, string mode, string scene)
 	{
 		Result(mode, "complete", 1, 1);
 		var end = Scenes.Get<LevelCompleteScript>("LevelCompleteScript");

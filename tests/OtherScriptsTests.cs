@@ -23,7 +23,7 @@ public class OtherScriptsTests : GameTest
 	}
 
 	[Fact]
-	public void Job24_WayPath_WalksTheNodesInOrder_AnOpenPathEndsAtItsLast_ACircularPathStartsAgain_SetNewPathFromANamedNode()
+	public void WayPath_WalksTheNodesInOrder_AnOpenPathEndsAtItsLast_ACircularPathStartsAgain_SetNewPathFromANamedNode()
 	{
 		var corners = new[] { new Vector3(0, 0, 10), new Vector3(10, 0, 10), new Vector3(10, 0, 0), new Vector3(0, 0, 0) };
 		var line = Path("Line", false, corners);
@@ -69,7 +69,7 @@ public class OtherScriptsTests : GameTest
 	}
 
 	[Fact]
-	public void Job25_LevelAnimalAnimations_RepeatsTheIntro_PausesHoMove_FadesIn_GoesOnceTheSnakeMoves()
+	public void LevelAnimalAnimations_RepeatsTheIntro_PausesHoMove_FadesIn_GoesOnceTheSnakeMoves()
 	{
 		var snake = new GameObject("Snake");
 		snake.SetActive(false);
@@ -110,7 +110,7 @@ public class OtherScriptsTests : GameTest
 	}
 
 	[Fact]
-	public void Job26_EnemyRunAway_RunsFromThePlayer_AndStopsAtTheGroundsEdge()
+	public void EnemyRunAway_RunsFromThePlayer_AndStopsAtTheGroundsEdge()
 	{
 		var ground = At("Ground", 0, -0.5f, 0);
 		ground.isStatic = true;
@@ -126,9 +126,9 @@ public class OtherScriptsTests : GameTest
 		Assert.InRange(deer.transform.position.x, -10, 10);
 	}
 
-	// The far collider is found first: the first commit measured only hitColliders[0] and kept patrolling.
+	// The far collider is found first, so measuring only hitColliders[0] would keep the hyena patrolling.
 	[Fact]
-	public void Job26_RendomNevMesh_PatrolsItsPoints_ThenChasesAPlayerWithin18_EvenBehindAFartherOne()
+	public void RendomNevMesh_PatrolsItsPoints_ThenChasesAPlayerWithin18_EvenBehindAFartherOne()
 	{
 		var hyena = At("Hyena", 0, 0, 0);
 		var anim = hyena.AddComponent<Animation>();
@@ -158,7 +158,7 @@ public class OtherScriptsTests : GameTest
 	}
 
 	[Fact]
-	public void Job27_CastRay_OverWaterPlane_ShowsParticlesWhileSwimming_HidesThemElsewhere()
+	public void CastRay_OverWaterPlane_ShowsParticlesWhileSwimming_HidesThemElsewhere()
 	{
 		At("WaterPlane", 0, -1, 0).AddComponent<BoxCollider>().size = new Vector3(10, 0.2f, 10);
 		At("Ground", 20, -1, 0).AddComponent<BoxCollider>().size = new Vector3(10, 0.2f, 10);
@@ -183,7 +183,7 @@ public class OtherScriptsTests : GameTest
 	}
 
 	[Fact]
-	public void Job28_SoundManager_OneAttackSoundPerWindow_DeathSoundByName_AndPlayAnimationSoundsSchedule()
+	public void SoundManager_OneAttackSoundPerWindow_DeathSoundByName_AndPlayAnimationSoundsSchedule()
 	{
 		var g = new GameObject("SoundManager");
 		var source = g.AddComponent<AudioSource>();
@@ -217,7 +217,7 @@ public class OtherScriptsTests : GameTest
 	}
 
 	[Fact]
-	public void Job29_ChangeSkybox_SortingOrder_MapEnemies()
+	public void ChangeSkybox_SortingOrder_MapEnemies()
 	{
 		var skies = Enumerable.Range(1, 9).Select(i => new Material("Sky" + i)).ToArray();
 		var light = new GameObject("Directional Light");
@@ -246,7 +246,7 @@ public class OtherScriptsTests : GameTest
 	}
 
 	[Fact]
-	public void Job30_UpdateLogInText_ShowsTheLog_TrimsIt_PausesResumesClearsHidesAndShows()
+	public void UpdateLogInText_ShowsTheLog_TrimsIt_PausesResumesClearsHidesAndShows()
 	{
 		var g = new GameObject("Logger");
 		var text = g.AddComponent<Text>();
@@ -276,9 +276,8 @@ public class OtherScriptsTests : GameTest
 		Assert.True(text.enabled);
 	}
 
-	// The first commit's controler moved by gravity alone, never along the ground.
 	[Fact]
-	public void Job31_Controler_TurnsOnTheHorizontalAxis_MovesForwardByMoveSpeed()
+	public void Controler_TurnsOnTheHorizontalAxis_MovesForwardByMoveSpeed()
 	{
 		At("Ground", 0, -0.5f, 0).AddComponent<BoxCollider>().size = new Vector3(100, 1, 100);
 		var car = At("Car", 0, 1, 0);

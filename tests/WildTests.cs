@@ -30,7 +30,7 @@ public class WildTests : GameTest
 
 
 	[Fact]
-	public void Job11_Start_TutorialThenObjectiveAfterItsDelay_OkBringsTheSnakeAndHud()
+	public void Start_TutorialThenObjectiveAfterItsDelay_OkBringsTheSnakeAndHud()
 	{
 		var gm = Open(tutorialSeen: false);
 		Assert.True(gm.TutorialDialogue.activeSelf);
@@ -62,7 +62,7 @@ public class WildTests : GameTest
 	}
 
 	[Fact]
-	public void Job11_LaterPlays_SkipTheTutorial_AndOpenTheLevelsContainerSpawnAndTarget()
+	public void LaterPlays_SkipTheTutorial_AndOpenTheLevelsContainerSpawnAndTarget()
 	{
 		var gm = Open(level: 3);
 		Assert.False(gm.TutorialDialogue.activeSelf);
@@ -78,7 +78,7 @@ public class WildTests : GameTest
 	}
 
 	[Fact]
-	public void Job5_Job7_TheChosenSnakeAndSkinPlayTheLevel()
+	public void TheChosenSnakeAndSkinPlayTheLevel()
 	{
 		Scenes.Load("CarChooseScene 1");
 		Engine.Frame();
@@ -93,7 +93,7 @@ public class WildTests : GameTest
 	}
 
 	[Fact]
-	public void Job5_WithNoSnakeTapped_TheLevelPlaysSnake_1()
+	public void WithNoSnakeTapped_TheLevelPlaysSnake_1()
 	{
 		Scenes.Load("CarChooseScene 1");
 		Engine.Frame();
@@ -106,7 +106,7 @@ public class WildTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_JoystickMovesAndTurnsTheSnake_SprintOutrunsTheWalkAndDrainsThePowerBar()
+	public void JoystickMovesAndTurnsTheSnake_SprintOutrunsTheWalkAndDrainsThePowerBar()
 	{
 		var ps = Play();
 		var snake = ps.transform;
@@ -132,7 +132,7 @@ public class WildTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_AnEmptyPowerBar_DropsToWalking_AndSprintWaits10s()
+	public void AnEmptyPowerBar_DropsToWalking_AndSprintWaits10s()
 	{
 		var ps = Play();
 		var button = ps.PowerBtn.GetComponent<Image>();
@@ -152,7 +152,7 @@ public class WildTests : GameTest
 	}
 
 	[Fact]
-	public void Job13_AnimalStaysOutsideItsArea_WalksIn_AttacksEvery2s_AndKillsTheSnake()
+	public void AnimalStaysOutsideItsArea_WalksIn_AttacksEvery2s_AndKillsTheSnake()
 	{
 		var ps = Play();
 		var tiger = Scenes.Get("Tiger").transform;
@@ -192,7 +192,7 @@ public class WildTests : GameTest
 	}
 
 	[Fact]
-	public void Job14_AttackHurtsTheAnimalInTheRay_TheKillScoresAndWins()
+	public void AttackHurtsTheAnimalInTheRay_TheKillScoresAndWins()
 	{
 		var ps = Play();
 		var gm = ps.GameManager_Instance;
@@ -227,7 +227,7 @@ public class WildTests : GameTest
 	}
 
 	[Fact]
-	public void Job14_AKillShortOfTheObjective_PlaysTheReplay_Level10WinsAt90()
+	public void AKillShortOfTheObjective_PlaysTheReplay_Level10WinsAt90()
 	{
 		var ps = Play();
 		var gm = ps.GameManager_Instance;
@@ -253,7 +253,7 @@ public class WildTests : GameTest
 	}
 
 	[Fact]
-	public void Job15_CameraButton_CyclesTheChosenSnakesViews()
+	public void CameraButton_CyclesTheChosenSnakesViews()
 	{
 		var ps = Play("Snake_2");
 		var follow = Scenes.Get<SmoothFollow>("PlayerCamera");
@@ -265,7 +265,7 @@ public class WildTests : GameTest
 	}
 
 	[Fact]
-	public void Job16_PauseShowsAnAd_ResumeRestartAndHome()
+	public void PauseShowsAnAd_ResumeRestartAndHome()
 	{
 		var ps = Play();
 		var gm = ps.GameManager_Instance;
@@ -292,7 +292,7 @@ public class WildTests : GameTest
 	}
 
 	[Fact]
-	public void Job17_TimerCountsTheMinutesDown_AndTimesUp()
+	public void TimerCountsTheMinutesDown_AndTimesUp()
 	{
 		var gm = Play().GameManager_Instance;
 		var time = gm.Time_.GetComponent<Text>();
@@ -309,9 +309,9 @@ public class WildTests : GameTest
 		Assert.True(Scenes.Get("GameOverText").activeSelf);
 	}
 
-	/// <summary>The first commit measured every animal by the first one's distance.</summary>
+	/// <summary>The Tiger, found first, is far; measured by its distance, the near Hyena would stay put.</summary>
 	[Fact]
-	public void Job13_Slip_EachAnimalIsMeasuredByItsOwnDistance()
+	public void EachAnimalIsMeasuredByItsOwnDistance()
 	{
 		Play();
 		var hyena = new GameObject("Hyena") { layer = LayerMask.NameToLayer("wild") };
@@ -327,9 +327,9 @@ public class WildTests : GameTest
 		Assert.Equal(new Vector3(0, 1, 30), Scenes.Get("Tiger").transform.position);
 	}
 
-	/// <summary>The first commit kept isColliding after the ray lost its animal, so such an attack armed the next one in the ray.</summary>
+	/// <summary>The ray has lost the Tiger, so the attack must not arm a hit on it once it is back in the ray.</summary>
 	[Fact]
-	public void Job14_Slip_AnAttackWithNothingAheadHurtsNoAnimalLater()
+	public void AnAttackWithNothingAheadHurtsNoAnimalLater()
 	{
 		var ps = Play();
 		var tiger = Scenes.Get("Tiger").transform;
@@ -344,9 +344,8 @@ public class WildTests : GameTest
 		Assert.Equal(1, tiger.GetComponent<Health>().Health_Remaining);
 	}
 
-	/// <summary>The first commit left the target hidden after a pause.</summary>
 	[Fact]
-	public void Job16_Slip_ResumeShowsTheTargetAgain_ButNotOnLevel10()
+	public void ResumeShowsTheTargetAgain_ButNotOnLevel10()
 	{
 		foreach (int level in new[] { 1, 10 })
 		{
