@@ -26,9 +26,8 @@ namespace UnityEngine
 		/// <summary>Clears the scene, time, saved preferences and input, as a fresh start of the game.</summary>
 		public static void Reset()
 		{
-			foreach (var g in objects.ToList()) DestroyNow(g);
-			objects.Clear(); components.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear();
-			Physics.contacts.Clear();
+			Unload();
+			objects.Clear(); components.Clear();
 			sceneToLoad = null; SceneManager.active = ""; frameCount = 0;
 			Time.time = 0; Time.timeScale = 1; Time.deltaTime = 0;
 			PlayerPrefs.DeleteAll(); Input.Reset(); Application.Reset(); RenderSettings.skybox = null;
@@ -73,10 +72,16 @@ namespace UnityEngine
 			{
 				string scene = sceneToLoad;
 				sceneToLoad = null;
-				foreach (var g in objects.ToList()) DestroyNow(g);
-				coroutines.Clear(); invokes.Clear(); destroys.Clear(); Physics.contacts.Clear();
+				Unload();
 				SceneManager.Load(scene);
 			}
+		}
+
+		/// <summary>Destroys the scene's objects and drops what was running or due in it.</summary>
+		static void Unload()
+		{
+			foreach (var g in objects.ToList()) DestroyNow(g);
+			coroutines.Clear(); invokes.Clear(); destroys.Clear(); Physics.contacts.Clear();
 		}
 
 		/// <summary>For the host: the scene's object of that name, active or not.</summary>
