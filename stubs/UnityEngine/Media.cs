@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity's code): animation, sound, cameras, renderers, UI text
-// and images, and the navigation agent. Nothing is drawn or heard; each keeps what it was asked.
+// and images, and the navigation agent. Nothing is drawn or heard; each keeps what the host and the tests read.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -33,20 +33,16 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-		public readonly List<string> triggers = new List<string>();
 		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-		public void SetBool(string name, bool value) => bools[name] = value;
-		public bool GetBool(string name) => bools.TryGetValue(name, out var b) && b;
-		public void SetTrigger(string name) => triggers.Add(name);
+		public void SetBool(string name, bool value) { }
+		public void SetTrigger(string name) { }
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public readonly List<AudioClip> played = new List<AudioClip>();
-		public int stops;
 		public void PlayOneShot(AudioClip clip) => played.Add(clip);
-		public void Stop() => stops++;
+		public void Stop() { }
 	}
 
 	public class Camera : Behaviour

@@ -9,8 +9,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
 		public Transform transform => collider.transform;
 	}
 
@@ -115,7 +113,7 @@ namespace UnityEngine
 				// A ray that starts inside a collider does not hit that collider.
 				if (miss || near > far || near < 0 || near > best) continue;
 				best = near;
-				hitInfo = new RaycastHit { collider = c, distance = near, point = origin + d * near };
+				hitInfo = new RaycastHit { collider = c };
 			}
 			return hitInfo.collider != null;
 		}
