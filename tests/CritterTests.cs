@@ -14,8 +14,7 @@ public class CritterTests : GameTest
 		PlayerPrefs.SetInt("Level_criters", level);
 		PlayerPrefs.SetString("SelectedCArs", "Snake_1");
 		if (tutorialSeen) PlayerPrefs.SetInt("Tutorial_critter", 1);
-		Scenes.Load("GamePlay");
-		Engine.Frame();
+		Load("GamePlay");
 		return Scenes.Get<GameControllerScript>("GameController");
 	}
 
@@ -56,8 +55,7 @@ public class CritterTests : GameTest
 		Assert.All(new[] { "Score_", "Time_", "PauseBtn", "MapImage", "Target", "AttackBtn", "JoyStick", "Snake1" }, n => Assert.True(Shown(n)));
 		Assert.True(Scenes.Get<PlayerScript1>("Player").enabled);
 
-		Scenes.Load("GamePlay");
-		Engine.Frame();
+		Load("GamePlay");
 		Assert.False(Shown("TutorialDialogue"));
 		Assert.True(Shown("ObjectiveDialogue"));
 	}

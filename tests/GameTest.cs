@@ -14,6 +14,13 @@ public abstract class GameTest
 		Scenes.Register();
 	}
 
+	/// <summary>Loads the scene and runs its first frame, in which its scripts start.</summary>
+	protected static void Load(string scene)
+	{
+		Scenes.Load(scene);
+		Engine.Frame();
+	}
+
 	protected static string Scene => SceneManager.GetActiveScene().name;
 	protected static bool Shown(string name) => Scenes.Get(name).activeSelf;
 }

@@ -7,12 +7,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-	static void Load(string scene)
-	{
-		Scenes.Load(scene);
-		Engine.Frame();
-	}
-
 	static AudioSource CameraSound => Camera.main.GetComponent<AudioSource>();
 
 	[Theory]

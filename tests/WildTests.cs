@@ -13,8 +13,7 @@ public class WildTests : GameTest
 		PlayerPrefs.SetInt("Level", level);
 		if (snake != null) PlayerPrefs.SetString("SelectedCArs", snake);
 		if (tutorialSeen) PlayerPrefs.SetInt("Tutorial_Wild", 1);
-		Scenes.Load("Wild_Game");
-		Engine.Frame();
+		Load("Wild_Game");
 		return Scenes.Get<GameManager>("GameManager");
 	}
 
@@ -80,12 +79,10 @@ public class WildTests : GameTest
 	[Fact]
 	public void TheChosenSnakeAndSkinPlayTheLevel()
 	{
-		Scenes.Load("CarChooseScene 1");
-		Engine.Frame();
+		Load("CarChooseScene 1");
 		Scenes.Get<ModeSelection>("ModeSelection").SnakeSelect("Snake_2");
 		Scenes.Get<Items_>("Snake_2_Green").Button_Click();
-		Scenes.Load("CarChooseScene 1");
-		Engine.Frame();
+		Load("CarChooseScene 1");
 		var ps = Play(snake: null);
 		Assert.True(ps.Snake2.activeSelf);
 		Assert.False(ps.Snake1.activeSelf);
@@ -95,8 +92,7 @@ public class WildTests : GameTest
 	[Fact]
 	public void WithNoSnakeTapped_TheLevelPlaysSnake_1()
 	{
-		Scenes.Load("CarChooseScene 1");
-		Engine.Frame();
+		Load("CarChooseScene 1");
 		Scenes.Get<ModeSelection>("ModeSelection").ModeSelect("wild");
 		Engine.Run(0.6f, 0.05f);
 		Assert.Equal("Levels_Wild", Scene);
