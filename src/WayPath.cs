@@ -13,7 +13,6 @@ public class WayPath : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		follow = false;
 		Debug.Log ("TrainWayPointFollow starts");
 		if (isCustomStart) {
 			setCustomStartNode (objectToMoveTowards.gameObject);

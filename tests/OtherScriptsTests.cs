@@ -43,6 +43,7 @@ public class OtherScriptsTests : GameTest
 		}
 		var onLine = Walker(line, 1);
 		var onRing = Walker(ring, 0);
+		onRing.isCustomStart = false;
 		string lineTargets = "", ringTargets = "";
 		for (int i = 0; i < 160; i++)
 		{
